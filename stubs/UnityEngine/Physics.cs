@@ -1,0 +1,126 @@
+// Stand-in for the Unity engine: axis-aligned box colliders, the character controller and triggers.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class Collider : Component
+    {
+        public bool isTrigger;
+        static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+
+        internal virtual Vector3 size
+        {
+            get { return transform.localScale; }
+        }
+
+        internal bool Overlaps(Collider other)
+        {
+            Vector3 a = transform.position, b = other.transform.position, sa = size, sb = other.size;
+            return Within(a.x, b.x, sa.x + sb.x) && Within(a.z, b.z, sa.z + sb.z) && Within(a.y, b.y, sa.y + sb.y);
+        }
+
+        internal static bool Within(float a, float b, float sizes)
+        {
+            return Mathf.Abs(a - b) < sizes / 2;
+        }
+
+        internal static IEnumerable<Collider> Active()
+        {
+            return GameObject.scene.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
+        }
+
+        internal static void Reset()
+        {
+            touching.Clear();
+        }
+
+        internal static void Triggers()
+        {
+            List<Collider> all = Active().ToList();
+            foreach (Collider a in all.Where(c => c.isTrigger))
+            {
+                foreach (Collider b in all.Where(b => b != a && (!b.isTrigger || all.IndexOf(b) > all.IndexOf(a))))
+                {
+                    bool now = a.Overlaps(b);
+                    if (now != touching.Contains((a, b)))
+                    {
+                        string message = now ? "OnTriggerEnter" : "OnTriggerExit";
+                        if (now)
+                        {
+                            touching.Add((a, b));
+                        }
+                        else
+                        {
+                            touching.Remove((a, b));
+                        }
+                        Send(a.gameObject, message, b);
+                        Send(b.gameObject, message, a);
+                    }
+                }
+            }
+        }
+
+        internal static void Send(GameObject o, string message, object argument)
+        {
+            foreach (MonoBehaviour script in Application.Scripts(o).ToList())
+            {
+                script.SendMessage(message, argument);
+            }
+        }
+    }
+
+    public class ControllerColliderHit
+    {
+        public GameObject gameObject;
+    }
+
+    /// <summary>
+    /// Stands on a collider while its centre is over it, as a capsule slides off an edge once its
+    /// centre has passed it.
+    /// </summary>
+    public class CharacterController : Collider
+    {
+        float fallSpeed;
+        bool grounded;
+
+        internal override Vector3 size
+        {
+            get { return new Vector3(1, 2, 1); }
+        }
+
+        public void Move(Vector3 motion)
+        {
+            float bottomBefore = transform.position.y - 1;
+            List<Collider> others = Active().Where(c => c != this && !c.isTrigger).ToList();
+            List<Collider> before = others.Where(c => Overlaps(c)).ToList();
+            transform.position += motion;
+            float bottom = transform.position.y - 1;
+            grounded = false;
+            var hits = new List<Collider>();
+            foreach (Collider c in others)
+            {
+                Vector3 p = transform.position, q = c.transform.position;
+                float top = q.y + c.size.y / 2;
+                if (top <= bottomBefore && top >= bottom && Within(p.x, q.x, c.size.x) && Within(p.z, q.z, c.size.z))
+                {
+                    transform.position += new Vector3(0, top - bottom, 0);
+                    bottom = top;
+                    grounded = true;
+                    hits.Add(c);
+                }
+            }
+            hits.AddRange(others.Where(c => !hits.Contains(c) && !before.Contains(c) && Overlaps(c)));
+            foreach (Collider c in hits)
+            {
+                Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { gameObject = c.gameObject });
+            }
+        }
+
+        public void SimpleMove(Vector3 speed)
+        {
+            fallSpeed = grounded ? 0 : fallSpeed + 9.81f * Time.deltaTime;
+            Move(new Vector3(speed.x, -fallSpeed, speed.z) * Time.deltaTime);
+        }
+    }
+}
