@@ -20,7 +20,7 @@ namespace UnityEngine
             return Within(a.x, b.x, sa.x + sb.x) && Within(a.z, b.z, sa.z + sb.z) && Within(a.y, b.y, sa.y + sb.y);
         }
 
-        internal static bool Within(float a, float b, float sizes)
+        static bool Within(float a, float b, float sizes)
         {
             return Mathf.Abs(a - b) < sizes / 2;
         }
@@ -102,7 +102,7 @@ namespace UnityEngine
             {
                 Vector3 p = transform.position, q = c.transform.position;
                 float top = q.y + c.size.y / 2;
-                if (top <= bottomBefore && top >= bottom && Within(p.x, q.x, c.size.x) && Within(p.z, q.z, c.size.z))
+                if (top <= bottomBefore && top >= bottom && Mathf.Abs(p.x - q.x) <= c.size.x / 2 && Mathf.Abs(p.z - q.z) <= c.size.z / 2)
                 {
                     transform.position += new Vector3(0, top - bottom, 0);
                     bottom = top;
