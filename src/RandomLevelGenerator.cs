@@ -295,8 +295,10 @@ public class RandomLevelGenerator : MonoBehaviour
                    zDistanceBetweenWalls = Random.Range(5, 11);
                }
             }
-            
+            else
+            {
                 zDistanceBetweenWalls = Random.Range(25, 30);
+            }
     }
 
     /// <summary>

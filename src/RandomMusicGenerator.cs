@@ -44,15 +44,15 @@ public class RandomMusicGenerator : MonoBehaviour {
             //set which sound clip plays first
             percentOfClipPlayed = 0.7f;
             //Standard AudioSource code
-            source1.clip = sounds[Random.Range(0, sounds.Length-1)];
+            source1.clip = sounds[Random.Range(0, sounds.Length)];
             if (!mute)
             {
                 source1.Play();
             }
             //Need to preload second audio source
             //To avoid odd performance and having to hard code it into the Update()//
-            source2.clip = sounds[Random.Range(0, sounds.Length-1)];
-            source3.clip = sounds[Random.Range(0, sounds.Length - 1)];
+            source2.clip = sounds[Random.Range(0, sounds.Length)];
+            source3.clip = sounds[Random.Range(0, sounds.Length)];
         }	
 	
 void Update()
@@ -66,7 +66,7 @@ void Update()
            
             //Set clip for the next audio source on time then play
             soundSwap = true;
-            source2.clip = sounds[Random.Range(0, sounds.Length - 1)];
+            source2.clip = sounds[Random.Range(0, sounds.Length)];
             source2.Play();
         }
 
@@ -75,7 +75,7 @@ void Update()
 
             //Set clip for the next audio source on time then play
             soundSwap = false;
-            source1.clip = sounds[Random.Range(0, sounds.Length - 1)];
+            source1.clip = sounds[Random.Range(0, sounds.Length)];
             source1.Play();
         }
 
@@ -105,7 +105,7 @@ void Update()
 
         if (mute)
         {
-            source1.clip = sounds[Random.Range(0, sounds.Length - 1)];
+            source1.clip = sounds[Random.Range(0, sounds.Length)];
             source1.Play();
             musicGUIButton.texture = unmuted;
             PlayerPrefs.SetInt("muted", 0);
@@ -129,7 +129,7 @@ public void playCollectableSound()
     {
         Debug.Log("collectable sound");
         collectableSound = true;
-        source3.clip = sounds[Random.Range(0, sounds.Length - 1)];
+        source3.clip = sounds[Random.Range(0, sounds.Length)];
         source3.Play();
     }
 }
