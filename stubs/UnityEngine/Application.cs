@@ -83,14 +83,19 @@ namespace UnityEngine
         {
             foreach (GameObject o in GameObject.scene.ToList())
             {
-                foreach (MonoBehaviour script in Scripts(o).ToList())
-                {
-                    script.SendMessage(message);
-                }
+                Send(o, message);
             }
         }
 
-        internal static IEnumerable<MonoBehaviour> Scripts(GameObject o)
+        internal static void Send(GameObject o, string message, params object[] args)
+        {
+            foreach (MonoBehaviour script in Scripts(o).ToList())
+            {
+                script.SendMessage(message, args);
+            }
+        }
+
+        static IEnumerable<MonoBehaviour> Scripts(GameObject o)
         {
             return o.activeInHierarchy ? o.components.OfType<MonoBehaviour>() : Enumerable.Empty<MonoBehaviour>();
         }

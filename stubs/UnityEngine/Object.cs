@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: objects, components, scripts and the translation-only hierarchy.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 
@@ -15,15 +16,15 @@ namespace UnityEngine
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
             var map = new Dictionary<Object, Object>();
             GameObject copy = Copy(source, map);
-            foreach (Object o in map.Values)
+            foreach (Component c in map.Values.OfType<Component>())
             {
-                for (Type t = o.GetType(); t != typeof(Component) && o is Component; t = t.BaseType)
+                for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
                 {
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (f.GetValue(o) is Object v && map.TryGetValue(v, out Object mapped))
+                        if (f.GetValue(c) is Object v && map.TryGetValue(v, out Object mapped))
                         {
-                            f.SetValue(o, mapped);
+                            f.SetValue(c, mapped);
                         }
                     }
                 }

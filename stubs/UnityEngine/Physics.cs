@@ -25,7 +25,7 @@ namespace UnityEngine
             return Mathf.Abs(a - b) < sizes / 2;
         }
 
-        internal static IEnumerable<Collider> Active()
+        internal static List<Collider> Active()
         {
             return GameObject.scene.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
         }
@@ -37,35 +37,19 @@ namespace UnityEngine
 
         internal static void Triggers()
         {
-            List<Collider> all = Active().ToList();
+            List<Collider> all = Active();
             foreach (Collider a in all.Where(c => c.isTrigger))
             {
                 foreach (Collider b in all.Where(b => b != a && (!b.isTrigger || all.IndexOf(b) > all.IndexOf(a))))
                 {
                     bool now = a.Overlaps(b);
-                    if (now != touching.Contains((a, b)))
+                    if (now ? touching.Add((a, b)) : touching.Remove((a, b)))
                     {
                         string message = now ? "OnTriggerEnter" : "OnTriggerExit";
-                        if (now)
-                        {
-                            touching.Add((a, b));
-                        }
-                        else
-                        {
-                            touching.Remove((a, b));
-                        }
-                        Send(a.gameObject, message, b);
-                        Send(b.gameObject, message, a);
+                        Application.Send(a.gameObject, message, b);
+                        Application.Send(b.gameObject, message, a);
                     }
                 }
-            }
-        }
-
-        internal static void Send(GameObject o, string message, object argument)
-        {
-            foreach (MonoBehaviour script in Application.Scripts(o).ToList())
-            {
-                script.SendMessage(message, argument);
             }
         }
     }
@@ -113,7 +97,7 @@ namespace UnityEngine
             hits.AddRange(others.Where(c => !hits.Contains(c) && !before.Contains(c) && Overlaps(c)));
             foreach (Collider c in hits)
             {
-                Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { gameObject = c.gameObject });
+                Application.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { gameObject = c.gameObject });
             }
         }
 

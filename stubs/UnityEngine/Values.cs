@@ -58,11 +58,9 @@ namespace UnityEngine
 
     public struct Matrix4x4
     {
-        public Vector3 scale;
-
         public static Matrix4x4 TRS(Vector3 position, Quaternion rotation, Vector3 scale)
         {
-            return new Matrix4x4 { scale = scale };
+            return new Matrix4x4();
         }
     }
 
