@@ -14,7 +14,7 @@ public class PlayerScript : MonoBehaviour
     public GUITexture musicGUIButton;
    
     /// <summary>
-    /// Static, so it outlives scene loads until Update overwrites it.
+    /// Static, so RandomLevelGenerator can read it; Start clears it for each run.
     /// </summary>
     public static float distanceTravelled;
     public Vector3 spawnPoint;
@@ -35,6 +35,7 @@ public class PlayerScript : MonoBehaviour
         musicObj = GameObject.Find("Music");
 
         score = 0;
+        distanceTravelled = 0;
         // Cleared at the start of each run so the score screen only reports a record set during
         // this run.
         PlayerPrefs.SetInt("NewHighscore", 0);
@@ -73,8 +74,12 @@ public class PlayerScript : MonoBehaviour
 
     private void resetPlayer()
     {
-        manageHighscores();
-        Application.LoadLevel("ScoreScene");
+        // Two hits in one frame would otherwise enter the same score twice.
+        if (!Application.isLoadingLevel)
+        {
+            manageHighscores();
+            Application.LoadLevel("ScoreScene");
+        }
     }
 
     private void movePlayer()
@@ -229,9 +234,9 @@ public class PlayerScript : MonoBehaviour
             actualSpeed = 38;
         }
 
-        // (distance/10) % 50 <= 2 only holds near 1650 to 1670, so the +0.5 applies on every frame
+        // (distance/10) % 5 <= 2 only holds near 1650 to 1670, so the +0.5 applies on every frame
         // in that span, capped below 49.
-        if (distanceTravelled > 1650 && distanceTravelled < 1700 && ((distanceTravelled/10) % 50) <= 2 && actualSpeed < 49)
+        if (distanceTravelled > 1650 && distanceTravelled < 1700 && ((distanceTravelled/10) % 5) <= 2 && actualSpeed < 49)
         {
             actualSpeed += 0.5f;
         }

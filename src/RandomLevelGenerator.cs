@@ -248,13 +248,12 @@ public class RandomLevelGenerator : MonoBehaviour
     }
 
     /// <summary>
-    /// Sums the list only when it holds exactly ten entries, then empties it. Any other count,
-    /// including more than ten, gives -1.
+    /// Sums the first ten entries once the list holds ten or more, then empties it. Fewer give -1.
     /// </summary>
     int getDifficultyNumber()    //rule
     {
         
-        if (wallDistanceValues.Count == 10)
+        if (wallDistanceValues.Count >= 10)
         {
             int total = 0;
             for (int i = 0; i < 10; i++)

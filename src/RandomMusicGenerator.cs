@@ -107,6 +107,7 @@ void Update()
         {
             source1.clip = sounds[Random.Range(0, sounds.Length)];
             source1.Play();
+            soundSwap = false;
             musicGUIButton.texture = unmuted;
             PlayerPrefs.SetInt("muted", 0);
         }

@@ -21,9 +21,8 @@ public class loadingScreen : MonoBehaviour
 	void OnGUI()
 	{
 
-		// Scales GUI units to the screen, so the 1024x768 box below covers the screen many times
-		// over.
-		Vector3 scale = new Vector3 (1*Screen.width, 1*Screen.height, 1);
+		// Scales GUI units to the screen, so the 1024x768 box below covers the screen exactly.
+		Vector3 scale = new Vector3 (Screen.width/1024f, Screen.height/768f, 1);
 		if (loadingOn)
 		{
 			GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity,scale);

@@ -10,7 +10,6 @@ static class Game
     public static void Start(string scene)
     {
         PlayerPrefs.DeleteAll();
-        PlayerScript.distanceTravelled = 0;
         Random.seed = 7;
         Host.Start(scene);
     }

@@ -56,6 +56,13 @@ public class LevelTests
             }
             Assert.InRange(level.zDistanceBetweenWalls, max > 0 ? min : before, max > 0 ? max : before);
         }
+        level.wallDistanceValues.AddRange(Enumerable.Repeat(1, 11));
+        for (float end = d + 100; d < end;)
+        {
+            Game.Travel(d += 2);
+        }
+        Assert.Empty(level.wallDistanceValues);
+        Assert.InRange(level.zDistanceBetweenWalls, 17, 21);
     }
 
     [Fact]
@@ -93,6 +100,9 @@ public class LevelTests
         Assert.False(two.isPlaying);
         Game.Do("wait 3");
         Assert.True(two.isPlaying && two.time < 0.1f);
+        Game.Do("click 970 710", "click 970 710");
+        Game.Do("wait " + (int)(one.clip.length * 42 + 2));
+        Assert.True(two.isPlaying);
         var played = new HashSet<AudioClip>();
         for (int i = 0; i < 3600; i++)
         {

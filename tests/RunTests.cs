@@ -81,12 +81,15 @@ public class RunTests
     {
         Game.Start("Scene1");
         PlayerScript player = Game.Get<PlayerScript>("Player");
-        foreach ((float z, float speed) in new[] { (120f, 14f), (170f, 14f), (220f, 17f), (1410f, 36f) })
+        foreach ((float z, float speed) in new[] { (120f, 14f), (170f, 14f), (220f, 17f), (1410f, 36f), (1660f, 36.5f) })
         {
             player.transform.position = new Vector3(2.5f, 10, z);
             Game.Do("wait 2");
             Assert.Equal(speed, player.actualSpeed);
         }
+        Application.LoadLevel("Scene1");
+        Game.Do("wait 1");
+        Assert.Equal(10, Game.Get<PlayerScript>("Player").actualSpeed);
     }
 
     [Fact]

@@ -72,9 +72,11 @@ namespace UnityEngine
                 }
             }
             GUI.repaint = false;
+            GUI.matrix = Matrix4x4.identity;
             Send("OnGUI");
             GUI.repaint = true;
             GUI.drawn.Clear();
+            GUI.matrix = Matrix4x4.identity;
             Send("OnGUI");
             Input.ClearFrame();
         }

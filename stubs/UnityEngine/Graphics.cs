@@ -59,7 +59,8 @@ namespace UnityEngine
 
     public static class GUI
     {
-        public static Matrix4x4 matrix;
+        /// <summary>Maps GUI rectangles to screen pixels; each OnGUI pass starts from the identity.</summary>
+        public static Matrix4x4 matrix = Matrix4x4.identity;
         public static int depth;
         /// <summary>What the repaint pass of this frame drew, for the host to print.</summary>
         public static readonly List<string> drawn = new List<string>();
@@ -69,18 +70,18 @@ namespace UnityEngine
         {
             if (repaint)
             {
-                drawn.Add("button \"" + text + "\" " + position);
+                drawn.Add("button \"" + text + "\" " + matrix.Apply(position));
                 return false;
             }
             Vector3 mouse = Input.mousePosition;
-            return Input.mouseReleased && position.Contains(new Vector3(mouse.x, Screen.height - mouse.y, 0));
+            return Input.mouseReleased && matrix.Apply(position).Contains(new Vector3(mouse.x, Screen.height - mouse.y, 0));
         }
 
         public static void Box(Rect position, Texture image)
         {
             if (repaint)
             {
-                drawn.Add("box " + image.name + " " + position);
+                drawn.Add("box " + image.name + " " + matrix.Apply(position));
             }
         }
     }

@@ -58,9 +58,20 @@ namespace UnityEngine
 
     public struct Matrix4x4
     {
+        Vector3 position;
+        Vector3 scale;
+
+        internal static readonly Matrix4x4 identity = TRS(Vector3.zero, Quaternion.identity, new Vector3(1, 1, 1));
+
+        /// <summary>Keeps the translation and scale; rotation is not kept.</summary>
         public static Matrix4x4 TRS(Vector3 position, Quaternion rotation, Vector3 scale)
         {
-            return new Matrix4x4();
+            return new Matrix4x4 { position = position, scale = scale };
+        }
+
+        internal Rect Apply(Rect r)
+        {
+            return new Rect(position.x + r.x * scale.x, position.y + r.y * scale.y, r.width * scale.x, r.height * scale.y);
         }
     }
 
