@@ -84,15 +84,11 @@ public class PlayerScript : MonoBehaviour
 
     private void movePlayer()
     {
-        Vector3 forwardSpeed;
-
         CharacterController controller = GetComponent<CharacterController>(); // move player forward
 
-        forwardSpeed = new Vector3(0, 0, actualSpeed);
-        
         // SimpleMove already applies gravity; the Move call below adds the custom moveDirection
         // fall as well.
-        controller.SimpleMove(forwardSpeed);
+        controller.SimpleMove(new Vector3(0, 0, actualSpeed));
 
         // Steering stops once detectIfPlayerOffPlatform has flagged a fall; forward motion and
         // gravity keep going.

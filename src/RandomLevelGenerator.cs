@@ -28,7 +28,6 @@ public class RandomLevelGenerator : MonoBehaviour
     private Vector3 collectablePos;
     private Transform clone;
     private int randomInt;
-    private float randomFloat;
     /// <summary>
     /// Overwritten by getNewWallDistance after every wall is placed, so the inspector value only
     /// spaces the first wall.
@@ -89,8 +88,7 @@ public class RandomLevelGenerator : MonoBehaviour
             wall.transform.position = wallPos;
 
             //Randomise collactable position 
-            randomFloat = Random.Range(0.0f, 5.0f);
-            collectablePos.x = randomFloat;
+            collectablePos.x = Random.Range(0.0f, 5.0f);
             if (i == 1)
             {
                 // Only the first pickup moves half a gap, which keeps the pickups offset by half a
@@ -124,9 +122,7 @@ public class RandomLevelGenerator : MonoBehaviour
     {
         // Only the oldest wall is checked; local z is compared with the player's distance, so both
         // must use the same z origin.
-        Vector3 wallPosTemp = wallObjectQueue.Peek().localPosition;
-        
-        if (wallPosTemp.z + recycleOffset < PlayerScript.distanceTravelled)
+        if (wallObjectQueue.Peek().localPosition.z + recycleOffset < PlayerScript.distanceTravelled)
         {
           //Randomify wall variables
             randomInt = Random.Range(0, 4);
@@ -153,8 +149,7 @@ public class RandomLevelGenerator : MonoBehaviour
             clone = collectableObjectQueue.Dequeue();
             clone.localPosition = collectablePos;
             //Randomize collectable position with the added x and z positions since the wall was created
-            randomFloat = Random.Range(0.0f, 5.0f);
-            collectablePos.x = randomFloat;
+            collectablePos.x = Random.Range(0.0f, 5.0f);
             collectablePos.z += zDistanceBetweenWalls;
 
             clone.localPosition = collectablePos;
@@ -231,8 +226,7 @@ public class RandomLevelGenerator : MonoBehaviour
     void recyclePlatforms()
     {
         //Receycle platforms if it hits the right position
-        Vector3 platformPosTemp = platformObjectQueue.Peek().localPosition;
-        if (platformPosTemp.z + recycleOffset < PlayerScript.distanceTravelled)
+        if (platformObjectQueue.Peek().localPosition.z + recycleOffset < PlayerScript.distanceTravelled)
         {
             //Dequeue first object in queue and set its pos to atPos
             clone = platformObjectQueue.Dequeue();

@@ -19,7 +19,6 @@ public class RandomLevelGenerator2 : MonoBehaviour
     private Vector3 wallPosR;
     private Transform cloneR;
     private int randomIntR;
-    private float randomFloatR;
     public float zDistanceBetweenWallsR;
     public float xDistanceBetweenPlatformsR;
 
@@ -162,10 +161,9 @@ public class RandomLevelGenerator2 : MonoBehaviour
     void recyclePlatformsR()
     {
         //Receycle platforms if it hits the right position
-        Vector3 platformPosTempR = platformObjectQueueR.Peek().localPosition;
         // Compares local z with the player's distance, so the Platforms parent must share that z
         // origin.
-        if (platformPosTempR.z + recycleOffsetR < PlayerScript.distanceTravelled)
+        if (platformObjectQueueR.Peek().localPosition.z + recycleOffsetR < PlayerScript.distanceTravelled)
         {
             //Dequeue first object in queue and set its pos to atPos
             cloneR = platformObjectQueueR.Dequeue();
