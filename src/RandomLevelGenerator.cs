@@ -77,7 +77,7 @@ public class RandomLevelGenerator : MonoBehaviour
            //Randomise the int between 0 and 3 included
             randomInt = Random.Range(0, 4);
 
-            //Instantiate atPos and store in wall
+            //Instantiate at wallPos and store in wall
             wallPos.z += zDistanceBetweenWalls;
             // randomifyWalls picks the lane by writing wallPos.x, so the position is set again
             // after it.
@@ -127,7 +127,7 @@ public class RandomLevelGenerator : MonoBehaviour
           //Randomify wall variables
             randomInt = Random.Range(0, 4);
 
-            //Dequeue first object in queue and set its pos to atPos
+            //Dequeue first object in queue and set its pos to wallPos
             clone = wallObjectQueue.Dequeue();
             // randomifyWalls sets wallPos.x here, before z is advanced and the position applied
             // below.
@@ -145,7 +145,7 @@ public class RandomLevelGenerator : MonoBehaviour
         }
         if (collectableObjectQueue.Peek().localPosition.z + recycleOffset < PlayerScript.distanceTravelled)
         {
-            //Dequeue first object in queue and set its pos to atPos
+            //Dequeue first object in queue and set its pos to collectablePos
             clone = collectableObjectQueue.Dequeue();
             clone.localPosition = collectablePos;
             //Randomize collectable position with the added x and z positions since the wall was created
@@ -168,7 +168,7 @@ public class RandomLevelGenerator : MonoBehaviour
     /// 2 gives x = 2.0, spanning 1 to 3. Lane 3 keeps walls within x 3 to 5; width 3 becomes width
     /// 1 at x = 4.5.
     /// </summary>
-    void randomifyWalls(int random, Transform wall)
+    void randomifyWalls(int lane, Transform wall)
     {
         // Integer Random.Range excludes the maximum, so the width is 1, 2 or 3. This also
         // overwrites the randomInt field, which is why callers pass their lane as an argument.
@@ -177,7 +177,7 @@ public class RandomLevelGenerator : MonoBehaviour
         //Assigns the wall's position and scale depending on what random int is
         for (int i = 0; i <= 2; i++)
         {
-            if (random == i)
+            if (lane == i)
             {
                 wallPos.x = randomInt / 2.0f + i;
                 wall.localScale = new Vector3(randomInt, 5.0f, 1.0f);
@@ -228,7 +228,7 @@ public class RandomLevelGenerator : MonoBehaviour
         //Receycle platforms if it hits the right position
         if (platformObjectQueue.Peek().localPosition.z + recycleOffset < PlayerScript.distanceTravelled)
         {
-            //Dequeue first object in queue and set its pos to atPos
+            //Dequeue first object in queue and set its pos to platformPos
             clone = platformObjectQueue.Dequeue();
             // The segment that fell behind is moved to the front end of the row.
             clone.localPosition = platformPos;

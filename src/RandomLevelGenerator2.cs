@@ -76,7 +76,7 @@ public class RandomLevelGenerator2 : MonoBehaviour
             //Randomify wall variables
             randomIntR = Random.Range(0, 4);
 
-            //Dequeue first object in queue and set its pos to atPos
+            //Dequeue first object in queue and set its pos to wallPosR
             cloneR = wallObjectQueueR.Dequeue();
             randomifyWallsR(randomIntR, cloneR);
             
@@ -94,7 +94,7 @@ public class RandomLevelGenerator2 : MonoBehaviour
     /// Same lane rule as RandomLevelGenerator: the left edge sits on lane i, and lane 3 keeps walls
     /// within x 3 to 5.
     /// </summary>
-    void randomifyWallsR(int randomR, Transform wallR)
+    void randomifyWallsR(int laneR, Transform wallR)
     {
         // Looked up by name on every call, so an object named Walls must exist whenever a wall is
         // placed.
@@ -103,7 +103,7 @@ public class RandomLevelGenerator2 : MonoBehaviour
         //Assigns the wall's position and scale depending on what random int is
         for (int i = 0; i <= 2; i++)
         {
-            if (randomR == i)
+            if (laneR == i)
             {
                 wallPosR.x = randomIntR / 2.0f + i;
                 wallR.localScale = new Vector3(randomIntR, 5.0f, 1.0f);
@@ -165,7 +165,7 @@ public class RandomLevelGenerator2 : MonoBehaviour
         // origin.
         if (platformObjectQueueR.Peek().localPosition.z + recycleOffsetR < PlayerScript.distanceTravelled)
         {
-            //Dequeue first object in queue and set its pos to atPos
+            //Dequeue first object in queue and set its pos to platformPosR
             cloneR = platformObjectQueueR.Dequeue();
             cloneR.localPosition = platformPosR;
 
